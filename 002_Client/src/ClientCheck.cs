@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using License;
+
+namespace Client
+{
+	public class ClientCheck : Client
+	{
+		public ClientCheck()
+		{	
+		}
+		
+		public CheckResponse Run(CheckRequest cr)
+		{
+			try
+			{
+				connect();
+				return askForState(cr);
+			}
+			
+			// произошла ошибка сервера
+			catch (System.Net.Sockets.SocketException ex)
+			{
+				CheckResponse cResp = new CheckResponse();
+				
+				switch (ex.ErrorCode)
+				{
+				case 10060:
+					cResp.es = new ConectionTimeOutError();					
+					break;
+				case 10061:
+					cResp.es = new ConectionError();					
+					break;
+				default:
+					cResp.es = new Exception("ConectionError: " + ex.ErrorCode.ToString());
+					break;
+				}
+				
+				return cResp;
+			}
+			
+			// клиент отработал.
+			finally
+			{
+				disconnect();
+			}
+		}
+		
+		// Пытаемся проверить лицензию
+		private CheckResponse askForState(CheckRequest ar)
+		{					
+			BinaryWriter bwriter = new BinaryWriter(_connection.GetStream());		
+			bwriter.Write(ar.ToString());
+		
+			while (true)
+			{
+				try
+				{
+					BinaryReader brd = new BinaryReader(_connection.GetStream());				
+					string response = brd.ReadString();		
+					
+					OperationResponse or = OperationResponseFactory.Create(response);
+					
+					if (or is CheckResponse)
+						return (CheckResponse)or;
+					
+					CheckResponse cr = new CheckResponse();
+					cr.es = or.es;
+					
+					return cr;				
+				}
+																
+				// проблемы с потоком
+				catch (Exception ex) 
+				{
+					if(ex is EndOfStreamException)
+					{
+						throw new ConnectionHaveBeenBroken();
+					}
+						
+					if(ex is IOException)
+					{
+						throw new ConnectionHaveBeenBroken();
+					}
+					
+					throw ex;
+				}
+			}
+		}
+	}
+}

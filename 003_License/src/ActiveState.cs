@@ -1,0 +1,10 @@
+namespace License
+{
+        public class ActiveState : LicenseStateComponent
+        {
+            public override bool IsActive()
+            {
+                return true;
+            }
+        }
+}

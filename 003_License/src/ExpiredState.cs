@@ -1,0 +1,10 @@
+namespace License
+{
+        public class ExpiredState : LicenseStateComponent
+        {
+            public override bool IsActive()
+            {
+                return false;
+            }
+        }
+}

@@ -1,0 +1,10 @@
+namespace License
+{
+    public class FullModule : ModuleComponent
+    {
+        public override string ToString()
+        {
+            return "";
+        }
+    }
+}

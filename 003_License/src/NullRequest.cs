@@ -1,0 +1,7 @@
+namespace License
+{
+        public class NullRequest : OperationRequest
+        {
+            
+        }
+}

@@ -1,0 +1,10 @@
+namespace License
+{
+        public class UnKnownState : LicenseStateComponent
+        {
+            public override bool IsActive()
+            {
+                return false;
+            }
+        }
+}
