@@ -28,14 +28,14 @@ namespace Client
 			}			
 			
 			// если код уже активирован
-			if (cr1._state == DBStates.ACTIVE)
+			if (cr1._state == DBStates.Activated)
 			{
 				ar.es = new CodeHaveBeedActivatedBefore();
 				return ar;
 			}
 			
 			// если срок действия кода закончился.
-			if (cr1._state == DBStates.END)
+			if (cr1._state == DBStates.Ended)
 			{
 				ar.es = new LicenseExpiredError();
 				return ar;
@@ -43,14 +43,14 @@ namespace Client
 			
 			
 			// если код уже обновлен, то он невалиден	
-			if (cr1._state == DBStates.UPDATED)
+			if (cr1._state == DBStates.Updated)
 			{
 				ar.es = new CodeHasBeedUpdated();
 				return ar;
 			}
 			
 			// запрос прошел
-			if (cr1._state == DBStates.NEW)
+			if (cr1._state == DBStates.Free)
 			{
 				// проверка лицензионного периода
 				CodeExploded cr3 = new CodeExploded(cr.code.ToString());
@@ -104,7 +104,7 @@ namespace Client
 				return ar;
 			}
 				
-			if (cr1._state == DBStates.LOCKED)
+			if (cr1._state == DBStates.Locked)
 			{
 				
 				ar.es = new CodeHasBeedLocked();

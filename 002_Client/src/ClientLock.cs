@@ -29,7 +29,7 @@ namespace Client
 				return lr;
 			}			
 					
-			if (cr1._state == DBStates.ACTIVE)
+			if (cr1._state == DBStates.Activated)
 			{
 				try
 				{

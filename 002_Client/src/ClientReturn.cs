@@ -25,7 +25,7 @@ namespace Client
 				return ar;
 			}			
 					
-			if (cr1._state == DBStates.LOCKED)
+			if (cr1._state == DBStates.Locked)
 			{
 				try
 				{

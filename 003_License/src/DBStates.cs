@@ -9,6 +9,7 @@ namespace License
         Free,
         Activated,
         Updated,
-        Locked  
+        Locked,
+        Ended
     }
 }
