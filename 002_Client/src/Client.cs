@@ -14,7 +14,7 @@ namespace Client
 
 		protected Client()
 		{
-			_serverIp = "203.0.113.49";
+			_serverIp = Environment.GetEnvironmentVariable("LICENSE_SERVER_IP") ?? "203.0.113.49";
 			_port = 11024;
 		}
 
