@@ -60,6 +60,12 @@ namespace License
 
                     cr._state =  encodeState(stat);
 
+                    // The first activation is optional, as in "Check;State:<state>;AD:<timestamp>".
+                    if (keys.Length > 2 && keys[2].Split(':')[0].Equals(CheckResponse.ActivationDate()))
+                    {
+                        cr._firstActivation = new TimeStamp(keys[2].Replace(CheckResponse.ActivationDate() + ':', "")).AsDate();
+                    }
+
                     return cr;
                 }
                 else 
@@ -122,6 +128,7 @@ namespace License
             if (txt.Equals(DBStates.Activated.ToString()))      { return DBStates.Activated; }                
             if (txt.Equals(DBStates.Locked.ToString()))         { return DBStates.Locked;    }                            
             if (txt.Equals(DBStates.Updated.ToString()))        { return DBStates.Updated;   }
+            if (txt.Equals(DBStates.Ended.ToString()))          { return DBStates.Ended;     }
             return  DBStates.Unknown;            
             
         }
