@@ -25,6 +25,7 @@ namespace UserPC
             
             // Null when the value is absent; a non-string value fails the cast.
             String ret = (String)rk.GetValue(val);
+            rk.Close();
 
             return ret;
         }
