@@ -47,10 +47,10 @@ namespace Client
 		}
 		
 		// Пытаемся проверить лицензию
-		private CheckResponse askForState(CheckRequest ar)
+		private CheckResponse askForState(CheckRequest cr)
 		{					
 			BinaryWriter bwriter = new BinaryWriter(_connection.GetStream());		
-			bwriter.Write(ar.ToString());
+			bwriter.Write(cr.ToString());
 		
 			while (true)
 			{
@@ -64,10 +64,10 @@ namespace Client
 					if (or is CheckResponse)
 						return (CheckResponse)or;
 					
-					CheckResponse cr = new CheckResponse();
-					cr.es = or.es;
+					CheckResponse cResp = new CheckResponse();
+					cResp.es = or.es;
 					
-					return cr;				
+					return cResp;				
 				}
 																
 				// проблемы с потоком

@@ -69,10 +69,10 @@ namespace Client
 		}
 		
 		// Пытаемся заблокировать код
-		private LockResponse lockTheCode(LockRequest ar)
+		private LockResponse lockTheCode(LockRequest lr)
 		{					
 			BinaryWriter bwriter = new BinaryWriter(_connection.GetStream());		
-			bwriter.Write(ar.ToString());
+			bwriter.Write(lr.ToString());
 		
 			while (true)
 			{
@@ -86,10 +86,10 @@ namespace Client
 					if (or is LockResponse)
 						return (LockResponse)or;
 					
-					LockResponse cr = new LockResponse();
-					cr.es = new DBOperationError();
+					LockResponse lr1 = new LockResponse();
+					lr1.es = new DBOperationError();
 					
-					return cr;				
+					return lr1;				
 				}
 																
 				// проблемы с потоком

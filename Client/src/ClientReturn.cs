@@ -20,9 +20,9 @@ namespace Client
 			// просто пробрасываем ошибку
 			if (cr1.es != null)
 			{
-				ReturnResponse ar = new ReturnResponse();
-				ar.es = cr1.es;
-				return ar;
+				ReturnResponse rr = new ReturnResponse();
+				rr.es = cr1.es;
+				return rr;
 			}			
 					
 			if (cr1._state == DBStates.Locked)

@@ -72,7 +72,7 @@ namespace License
                 {
                     if (keyName[0].Equals(ActivationResponse.Hash()))
                     {
-                        ActivationResponse cr = new ActivationResponse();
+                        ActivationResponse ar = new ActivationResponse();
 
                         if (keys.Length > 1) 
                         {
@@ -85,12 +85,12 @@ namespace License
                                 // Only the label and its colon are removed, so a timestamp that
                                 // itself contains ':' stays whole.
                                 keys[1] = keys[1].Replace(ActivationResponse.DateLabel() + ':',"");
-                                cr.FirstActivation = new TimeStamp(keys[1]).AsDate();
+                                ar.FirstActivation = new TimeStamp(keys[1]).AsDate();
                             }
                             
                         }    
 
-                        return cr;
+                        return ar;
                     }
                     else
                     {

@@ -38,7 +38,7 @@ namespace License
         
         private OperationRequest _request;
         private String _path;
-        private XmlNode RequestNode;
+        private XmlNode ResponseNode;
         private OperationResponse _response;
 
         public OperationResponseToXML(OperationResponse response, OperationRequest request, String path)
@@ -62,14 +62,14 @@ namespace License
         {
             XmlNode opNode = doc.CreateElement(responseLab());
             opNode.AppendChild(doc.CreateTextNode(_response.ToString()));
-            RequestNode.AppendChild(opNode);
+            ResponseNode.AppendChild(opNode);
         }
 
         private void status()
         {
             XmlNode opNode = doc.CreateElement(statusLab());
             opNode.AppendChild(doc.CreateTextNode(_response.status.ToString()));
-            RequestNode.AppendChild(opNode);
+            ResponseNode.AppendChild(opNode);
         }
 
         private void err()
@@ -78,7 +78,7 @@ namespace License
             if (_response.es != null)
             {
                 opNode.AppendChild(doc.CreateTextNode(_response.es.ToString()));
-                RequestNode.AppendChild(opNode);
+                ResponseNode.AppendChild(opNode);
             }
         }
 
@@ -87,17 +87,17 @@ namespace License
             var topHash = UI_MD5.GetMD5(_request.code.ToString());
             XmlNode node1 = doc.CreateElement(CodeLab());
             node1.AppendChild(doc.CreateTextNode(topHash));
-            RequestNode.AppendChild(node1);
+            ResponseNode.AppendChild(node1);
                 
             var PCHash = UI_MD5.GetMD5(_request.PC);
             XmlNode node2 = doc.CreateElement(PCLab());
             node2.AppendChild(doc.CreateTextNode(PCHash));
-            RequestNode.AppendChild(node2);
+            ResponseNode.AppendChild(node2);
 
             string hash = GetOPHash(_response.ToString(), _response.status.ToString());
             XmlNode node3 = doc.CreateElement(CheckSummLab());
             node3.AppendChild(doc.CreateTextNode(hash));
-            RequestNode.AppendChild(node3);
+            ResponseNode.AppendChild(node3);
         }
 
         static String GetOPHash(String response, String status)
@@ -115,8 +115,8 @@ namespace License
         {
             XmlNode docNode = doc.CreateXmlDeclaration("1.0", "UTF-8", null);
             doc.AppendChild(docNode);
-             RequestNode = doc.CreateElement(LabResponse());
-            doc.AppendChild(RequestNode);
+             ResponseNode = doc.CreateElement(LabResponse());
+            doc.AppendChild(ResponseNode);
         }
 
         static public OperationResponse Read(String path)
