@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net.Sockets;
 using License;
 
 namespace Client
@@ -25,10 +26,10 @@ namespace Client
 				
 				switch (ex.ErrorCode)
 				{
-				case 10060:
+				case (int)SocketError.TimedOut:
 					cResp.es = new ConectionTimeOutError();					
 					break;
-				case 10061:
+				case (int)SocketError.ConnectionRefused:
 					cResp.es = new ConectionError();					
 					break;
 				default:

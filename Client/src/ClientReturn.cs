@@ -40,7 +40,7 @@ namespace Client
 				{
 					switch (ex.ErrorCode)
 					{
-					case 10061:
+					case (int)SocketError.ConnectionRefused:
 						throw new ConectionError();
 					}
 					
