@@ -25,7 +25,7 @@ namespace License{
             {
               // Reports only the exception's full type name, e.g.
               // "ERR:License.ReturnNotActiveCode", never its message.
-              return Hash()+':'+es.GetType().ToString();
+              return Hash()+VALSEPARATOR+es.GetType().ToString();
             }
       }
       
@@ -37,11 +37,11 @@ namespace License{
           public override string ToString()
             {
               string states = _state.ToString();
-              string value = Hash()+';'+Label()+':'+states;
+              string value = Hash()+RESPSEPARATOR+Label()+VALSEPARATOR+states;
               // A default DateTime means no first activation, so the date part is left out:
               // "Check;State:<state>" versus "Check;State:<state>;AD:<timestamp>".
               if(!_firstActivation.Equals(new DateTime()))
-                  value = value + ';' + ActivationDate() + ':' + new TimeStamp(_firstActivation).ToString();
+                  value = value + RESPSEPARATOR + ActivationDate() + VALSEPARATOR + new TimeStamp(_firstActivation).ToString();
               return value;
             }
 

@@ -45,15 +45,15 @@ namespace License
             else
             {
                 // Fields are separated by ';' and each field holds "label:value".
-                string[] keys = txt.Split(';');
+                string[] keys = txt.Split(OperationResponse.RESPSEPARATOR);
                 string k = keys[0];
-                string[] keyName = k.Split(':');
+                string[] keyName = k.Split(OperationResponse.VALSEPARATOR);
                 if (keyName[0].Equals(CheckResponse.Hash()))
                 {
                     // A check reply must carry a second field with a value after ':', or indexing
                     // throws.
                     string st = keys[1];
-                    string[] tmp = st.Split(':');
+                    string[] tmp = st.Split(OperationResponse.VALSEPARATOR);
                     string stat = tmp[1];
 
                     CheckResponse cr = new CheckResponse();
@@ -61,9 +61,9 @@ namespace License
                     cr._state =  encodeState(stat);
 
                     // The first activation is optional, as in "Check;State:<state>;AD:<timestamp>".
-                    if (keys.Length > 2 && keys[2].Split(':')[0].Equals(CheckResponse.ActivationDate()))
+                    if (keys.Length > 2 && keys[2].Split(OperationResponse.VALSEPARATOR)[0].Equals(CheckResponse.ActivationDate()))
                     {
-                        cr._firstActivation = new TimeStamp(keys[2].Replace(CheckResponse.ActivationDate() + ':', "")).AsDate();
+                        cr._firstActivation = new TimeStamp(keys[2].Replace(CheckResponse.ActivationDate() + OperationResponse.VALSEPARATOR, "")).AsDate();
                     }
 
                     return cr;
@@ -78,13 +78,13 @@ namespace License
                         {
                             // The date field is optional; without it FirstActivation keeps its
                             // default.
-                            string[] tmp = keys[1].Split(':');
+                            string[] tmp = keys[1].Split(OperationResponse.VALSEPARATOR);
 
                             if (tmp[0].Equals(ActivationResponse.DateLabel()))
                             {
                                 // Only the label and its colon are removed, so a timestamp that
                                 // itself contains ':' stays whole.
-                                keys[1] = keys[1].Replace(ActivationResponse.DateLabel() + ':',"");
+                                keys[1] = keys[1].Replace(ActivationResponse.DateLabel() + OperationResponse.VALSEPARATOR,"");
                                 ar.FirstActivation = new TimeStamp(keys[1]).AsDate();
                             }
                             
